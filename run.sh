@@ -26,7 +26,7 @@ trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$run"' EXIT
 mailer=()
 [ "${1:-}" = test ] && mailer=(-c aiosmtpd.handlers.Mailbox "$run/mail")
 /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -s 100000 "${mailer[@]}" &
-fastcgi-mono-server4 /applications=/:"$root/src/" /socket=tcp:127.0.0.1:9000 &
+MONO_TRACE_LISTENER=Console.Error fastcgi-mono-server4 /applications=/:"$root/src/" /socket=tcp:127.0.0.1:9000 &
 cat > "$run/nginx.conf" <<CONF
 daemon off;
 pid $run/nginx.pid;

@@ -42,8 +42,8 @@ namespace WindowCommentReport
             {
                 try
                 {
-                    MailMessage NotificationMsg = new MailMessage();
-                    MailMessage myMessage = new MailMessage();
+                    using MailMessage NotificationMsg = new MailMessage();
+                    using MailMessage myMessage = new MailMessage();
 
                     NotificationMsg.Subject = tbSubject.Text;
                     NotificationMsg.IsBodyHtml = true;
@@ -62,7 +62,7 @@ namespace WindowCommentReport
                     // The user's text is HTML-encoded before newlines become <br>, so the only
                     // markup it adds to the body is those line breaks.
                     NotificationMsg.Body += "<br><br>" + System.Web.HttpUtility.HtmlEncode(tbContent.Text).Replace("\n", "<br>");
-                    NotificationMsg.Body += "</span></td></tr></table></span>";
+                    NotificationMsg.Body += "</span></td></tr></table>";
 
                     string emailTo = ConfigurationManager.AppSettings["Email"];
                     string[] multiEmailsTo = emailTo.Split(';');
@@ -79,7 +79,7 @@ namespace WindowCommentReport
 
                     // A missing or non-numeric port or EnableSSL setting makes the parse throw.
                     // This lands in the same catch as a failed send.
-                    SmtpClient mailClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpMailServer"], int.Parse(ConfigurationManager.AppSettings["MailServerPort"]));
+                    using SmtpClient mailClient = new SmtpClient(ConfigurationManager.AppSettings["SmtpMailServer"], int.Parse(ConfigurationManager.AppSettings["MailServerPort"]));
 
                     mailClient.UseDefaultCredentials = false;
                     mailClient.EnableSsl = bool.Parse(ConfigurationManager.AppSettings["EnableSSL"]);
@@ -97,11 +97,12 @@ namespace WindowCommentReport
 
                     RadAjaxPanel1.Alert("Comment Sent!");
                 }
-                catch (Exception )
+                catch (Exception ex)
                 {
                     // Any exception, whether from configuration, address parsing or the SMTP
-                    // server, is reported to the user with this single message.
-                    RadAjaxPanel1.Alert("Access Denied!");
+                    // server, is logged and reported to the user with this single message.
+                    System.Diagnostics.Trace.TraceError("Comment not sent: " + ex);
+                    RadAjaxPanel1.Alert("Comment not sent!");
                 }
             }
         }

@@ -72,10 +72,10 @@ public class CommentPageTests
     }
 
     [Fact]
-    public async Task SendThatTheMailServerRefusesIsDenied()
+    public async Task SendThatTheMailServerRefusesIsReportedAsNotSent()
     {
         // run.sh starts the mail server with a limit of 100000 bytes a mail.
-        Assert.Contains("alert(\"Access Denied!\")", await Send("Bug", new string('x', 150000)));
+        Assert.Contains("alert(\"Comment not sent!\")", await Send("Bug", new string('x', 150000)));
     }
 }
 
