@@ -11,9 +11,9 @@
             <asp:LinkButton ID="_btnComment" runat="server" Text="Comment" OnClick="_onBtnClick" />
             <asp:LinkButton ID="_btnReport" runat="server" Text="Report" OnClick="_onBtnClick" />
         </telerik:RadAjaxPanel>
-        <telerik:RadWindowManager ID="reportSingleton" runat="server">
+        <telerik:RadWindowManager ID="windowManager" runat="server">
             <Windows>
-                <telerik:RadWindow ID="windowReport" runat="server" />
+                <telerik:RadWindow ID="popupWindow" runat="server" />
             </Windows>
         </telerik:RadWindowManager>
     </form>

@@ -28,20 +28,20 @@ namespace WindowCommentReport
          
          if(sender as LinkButton == _btnComment)
          {
-             reportSingleton.Windows[0].NavigateUrl = "~/Comment.aspx";
-             reportSingleton.Windows[0].Width = Unit.Pixel(690);
-             reportSingleton.Windows[0].Height = Unit.Pixel(580);
+             windowManager.Windows[0].NavigateUrl = "~/Comment.aspx";
+             windowManager.Windows[0].Width = Unit.Pixel(690);
+             windowManager.Windows[0].Height = Unit.Pixel(580);
          }
          else if(sender as LinkButton == _btnReport)
          {
-              reportSingleton.Windows[0].NavigateUrl = "~/PdfReport.aspx";
-              reportSingleton.Windows[0].Width = Unit.Pixel(880);
-              reportSingleton.Windows[0].Height = Unit.Pixel(690);
+              windowManager.Windows[0].NavigateUrl = "~/PdfReport.aspx";
+              windowManager.Windows[0].Width = Unit.Pixel(880);
+              windowManager.Windows[0].Height = Unit.Pixel(690);
          }
 
          // Without VisibleOnPageLoad the reconfigured window would not open after the postback.
-         reportSingleton.Windows[0].Visible =
-             reportSingleton.Windows[0].VisibleOnPageLoad = true;
+         windowManager.Windows[0].Visible =
+             windowManager.Windows[0].VisibleOnPageLoad = true;
 
 		}
 

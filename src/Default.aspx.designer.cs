@@ -12,8 +12,8 @@ namespace WindowCommentReport
 
         protected global::System.Web.UI.WebControls.LinkButton _btnReport;
 
-        protected global::Telerik.Web.UI.RadWindowManager reportSingleton;
+        protected global::Telerik.Web.UI.RadWindowManager windowManager;
 
-        protected global::Telerik.Web.UI.RadWindow windowReport;
+        protected global::Telerik.Web.UI.RadWindow popupWindow;
     }
 }
