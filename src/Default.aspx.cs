@@ -26,13 +26,13 @@ namespace WindowCommentReport
 		protected void _onBtnClick(object sender,EventArgs e)
 		{
          
-         if(sender as LinkButton == _btnComment)
+         if(sender == _btnComment)
          {
              windowManager.Windows[0].NavigateUrl = "~/Comment.aspx";
              windowManager.Windows[0].Width = Unit.Pixel(690);
              windowManager.Windows[0].Height = Unit.Pixel(580);
          }
-         else if(sender as LinkButton == _btnReport)
+         else if(sender == _btnReport)
          {
               windowManager.Windows[0].NavigateUrl = "~/PdfReport.aspx";
               windowManager.Windows[0].Width = Unit.Pixel(880);
