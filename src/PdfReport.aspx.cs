@@ -52,8 +52,7 @@ namespace WindowCommentReport
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            ErrorReport reportPackage = new ErrorReport();
-            exportToPDF("ErrorReport", reportPackage);
+            exportToPDF("ErrorReport", new ErrorReport());
         }
 
         protected override void InitializeCulture()
