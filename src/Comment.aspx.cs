@@ -24,7 +24,7 @@ namespace WindowCommentReport
             // Hebrew is the default when the session has no language yet. The later casts rely on
             // the stored value being a culture name string.
             if (Session["language"] == null) Session["language"] = "he-il";
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new global::System.Globalization.CultureInfo(Session["language"] as string);
+            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Session["language"] as string);
             // CreateSpecificCulture maps a neutral name to a specific culture, so formatting
             // always gets a culture it can use.
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Session["language"] as string);
